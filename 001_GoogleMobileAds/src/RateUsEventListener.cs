@@ -1,0 +1,55 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// All three objects are found by name in Awake. Since Find skips inactive objects, RateMenu must
+/// start active; it is hidden here.
+/// </summary>
+public class RateUsEventListener : MonoBehaviour {
+	private GameObject rateUsMenu;
+	private GameObject clickSound;
+
+	GameObject UIEventListener;
+
+	void Awake()
+	{
+		clickSound = GameObject.Find("Click");
+		rateUsMenu = GameObject.Find("RateMenu");
+		UIEventListener = GameObject.Find("UIEventListener");
+		rateUsMenu.SetActive(false);
+	}
+
+
+	public void showRateUs()
+	{
+		rateUsMenu.SetActive(true);
+
+
+	}
+
+	public void hideRateUs()
+	{
+		rateUsMenu.SetActive(false);
+	}
+
+	public void likeItClicked()
+	{
+		Music.playButtonSound(clickSound);
+        Application.OpenURL ( "https://play.google.com/store/apps/details?id=com.example.simulator.horserace" );
+		// Only this path sets Rated; feedback and not-now just return to the main menu.
+		PlayerPrefsX.SetBool("Rated",true);
+        UIEventListener.GetComponent<UIClickListener>().showAllImagesOfMainMenu();
+	}
+
+	public void feedbackClicked()
+	{
+		Music.playButtonSound(clickSound);
+        UIEventListener.GetComponent<UIClickListener>().showAllImagesOfMainMenu();
+	}
+
+	public void notNowClicked()
+	{
+		Music.playButtonSound(clickSound);
+        UIEventListener.GetComponent<UIClickListener>().showAllImagesOfMainMenu();
+	}
+}
