@@ -138,7 +138,7 @@ public class MainMenuScript : MonoBehaviour, IGSSInAppPurchases
 		TextAnimation.instance.typeText();
 	}
 
-	void ShowAll()
+	public void ShowAll()
 	{
 		PlayButton.SetActive(true);
 		RateButton.SetActive(true);

@@ -38,18 +38,18 @@ public class RateUsEventListener : MonoBehaviour {
         Application.OpenURL ( "https://play.google.com/store/apps/details?id=com.example.simulator.horserace" );
 		// Only this path sets Rated; feedback and not-now just return to the main menu.
 		PlayerPrefsX.SetBool("Rated",true);
-        UIEventListener.GetComponent<UIClickListener>().showAllImagesOfMainMenu();
+        UIEventListener.GetComponent<MainMenuScript>().ShowAll();
 	}
 
 	public void feedbackClicked()
 	{
 		Music.playButtonSound(clickSound);
-        UIEventListener.GetComponent<UIClickListener>().showAllImagesOfMainMenu();
+        UIEventListener.GetComponent<MainMenuScript>().ShowAll();
 	}
 
 	public void notNowClicked()
 	{
 		Music.playButtonSound(clickSound);
-        UIEventListener.GetComponent<UIClickListener>().showAllImagesOfMainMenu();
+        UIEventListener.GetComponent<MainMenuScript>().ShowAll();
 	}
 }

@@ -168,6 +168,18 @@ public class ThirdPersonController : MonoBehaviour
 	int currentOfCoins;
 
 	/// <summary>
+	/// Dresses the jockey and the horse as chosen in the stable ("Helmet", "Cloth" and the 1-based
+	/// "Horse") and takes the horse's animations.
+	/// </summary>
+	public virtual void Start()
+	{
+		_animation = animation;
+		helmetMatrial.mainTexture = helmets[PlayerPrefs.GetInt("Helmet", 0)];
+		shirtMatrial.mainTexture = shirt[PlayerPrefs.GetInt("Cloth", 0)];
+		horseMaterial.mainTexture = horseTexures[PlayerPrefs.GetInt("Horse", 1) - 1];
+	}
+
+	/// <summary>
 	/// Hides the tilt hint and sets music to 0.7 on scene1, then turns this component off.
 	/// </summary>
 	public virtual void SetClassEnable()

@@ -1,0 +1,15 @@
+// Stand-in for PlayerPrefsX: a bool kept in PlayerPrefs as 1 or 0, false when absent.
+using UnityEngine;
+
+public static class PlayerPrefsX
+{
+	public static bool GetBool(string name)
+	{
+		return PlayerPrefs.GetInt(name, 0) == 1;
+	}
+
+	public static void SetBool(string name, bool value)
+	{
+		PlayerPrefs.SetInt(name, value ? 1 : 0);
+	}
+}
