@@ -18,7 +18,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int loadedLevel { get; internal set; }
-		public static string loadedLevelName { get; internal set; }
+		public static string loadedLevelName { get; internal set; } = "";
 		public static int targetFrameRate { get; set; }
 
 		// The scripts run here as they run on the phone they were built for.
