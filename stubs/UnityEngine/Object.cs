@@ -38,6 +38,8 @@ namespace UnityEngine
 					Destroy(child.gameObject);
 				foreach (Component c in go.components)
 					c.destroyed = true;
+				if (go.transform.parent != null)
+					go.transform.parent.children.Remove(go.transform);
 				go.destroyed = true;
 				UnityPlayer.objects.Remove(go);
 			}
