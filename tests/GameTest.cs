@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Soomla.Store;
 using UnityEngine;
 using Xunit;
@@ -12,6 +15,10 @@ using Xunit;
 /// </summary>
 public abstract class GameTest
 {
+	// The first values of GameConstants; a type initializer does not run again once it has run.
+	static readonly Dictionary<FieldInfo, object> constants = typeof(GameConstants).GetFields(BindingFlags.Public | BindingFlags.Static)
+		.ToDictionary(f => f, f => f.GetValue(null) is Array ? ((Array)f.GetValue(null)).Clone() : f.GetValue(null));
+
 	protected GameTest()
 	{
 		PlayerPrefs.file = null;
@@ -20,7 +27,8 @@ public abstract class GameTest
 		SoomlaStore.Reset();
 		ConsoliAds.Reset();
 		GooglePlayCenterWrapper.Reset();
-		typeof(GameConstants).TypeInitializer.Invoke(null, null);
+		foreach (FieldInfo field in constants.Keys)
+			field.SetValue(null, constants[field] is Array ? ((Array)constants[field]).Clone() : constants[field]);
 		TextAnimation.instance = null;
 		PELDERIXInAppPurchases.instance = null;
 		HurdleCrossCheck.counter = 0;
