@@ -35,14 +35,7 @@ public abstract class GameTest
 		HurldeCollision.counter = 0;
 	}
 
-	protected static T Script<T>(string name) where T : MonoBehaviour
-	{
-		return UnityPlayer.Placeholders(UnityPlayer.Blank(name).AddComponent<T>());
-	}
+	protected static T Script<T>(string name) where T : MonoBehaviour { return Program.Script<T>(name); }
 
-	protected static void Run(float seconds)
-	{
-		for (float t = 0; t < seconds; t += 1f / 60)
-			UnityPlayer.Frame();
-	}
+	protected static void Run(float seconds) { Program.Run(seconds); }
 }

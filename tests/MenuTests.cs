@@ -17,12 +17,10 @@ public class MainMenuTests : GameTest
 		UnityPlayer.LoadScene("MainMenu", () => {
 			Script<TextAnimation>("Guide");
 			menu = Script<MainMenuScript>("UIEventListener");
-			foreach (GameObject hidden in new[] { menu.tutorialSheet, menu.tutorialGuider, menu.stableButtonSheet, menu.rateUsDialog, menu.loading })
+			foreach (GameObject hidden in new[] { menu.tutorialSheet, menu.tutorialGuider, menu.stableButtonSheet, menu.rateUsDialog })
 				hidden.SetActive(false);
 			menu.StableButton.GetComponent<Animation>().AddClip(new AnimationClip { name = "AnimateStableButton", wrapMode = WrapMode.Loop }, "AnimateStableButton");
-			Image bar = menu.loading.GetComponent<Image>();
-			bar.fillAmount = 0;
-			menu.loading.AddComponent<runAnimation>().fillImage = bar;
+			Program.Loading(menu.loading);
 			if (more != null)
 				more();
 		});

@@ -6,104 +6,33 @@ public class RaceTests : GameTest
 {
 	ThirdPersonController horse;
 	Positioner place;
-	readonly Positioner[] racers = new Positioner[5];
-	readonly hoMove[] rivals = new hoMove[4];
+	Positioner[] racers;
+	hoMove[] rivals;
 	DialoguesEventListener dialogs;
 	CameraAnimationAtFinishPoint finish;
 	HurldeCollision hurdle;
 	GameObject player, wrongWay;
-
-	static GameObject At(string name, float x, float z)
-	{
-		GameObject o = UnityPlayer.Blank(name);
-		o.transform.position = new Vector3(x, 0, z);
-		return o;
-	}
-
-	static PathManager Path(string name, float z, int from, int to)
-	{
-		PathManager path = Script<PathManager>(name);
-		path.waypoints = Enumerable.Range(from, to - from + 1).Select(i => At(name + i, -40 * i, z).transform).ToArray();
-		return path;
-	}
-
-	static T Trigger<T>(string name, float x) where T : MonoBehaviour
-	{
-		T script = Script<T>(name);
-		script.transform.position = new Vector3(x, 0, 0);
-		BoxCollider box = script.gameObject.AddComponent<BoxCollider>();
-		box.isTrigger = true;
-		box.size = new Vector3(1, 4, 20);
-		return script;
-	}
 
 	static void Near(float expected, float actual, float tolerance = 0.001f)
 	{
 		Assert.InRange(actual, expected - tolerance, expected + tolerance);
 	}
 
-	// A course as the race scenes have it: one lap of six waypoints westward from the start
-	// (x = -40 to -240), four rivals on their lanes, coins at -60, -120 and -180, a hurdle to
-	// cross at -100 and one to hit at -150, and the finish line at -235.
+	// A level's race as the example builds its scene.
 	void Race(string scene)
 	{
+		RaceScene race = new RaceScene();
 		PlayerPrefs.SetString("Scene", scene);
-		UnityPlayer.LoadScene(scene, () => {
-			foreach (string name in new[] { "Music", "Crowd", "Click", "GunSound", "TimeSound", "HurdleCollide", "Snorting", "coinTarget", "ParticlePivot", "CoinSelect", "CoinsCount" })
-				UnityPlayer.Blank(name);
-			wrongWay = UnityPlayer.Blank("WrongDirection");
-			Script<TextAnimation>("Guide");
-			GameObject camera = UnityPlayer.Blank("Main Camera");
-			camera.tag = "MainCamera";
-			camera.AddComponent<Camera>();
-			camera.transform.rotation = Quaternion.Euler(new Vector3(0, 270, 0));
-			PathManager track = Path("Track", 0, 1, 6);
-			GameObject[] opponents = new GameObject[4];
-			for (int i = 0; i < 4; i++)
-			{
-				opponents[i] = At("Opponent" + (i + 1), 0, 3 * i - 4.5f);
-				opponents[i].tag = "Opponent";
-				opponents[i].AddComponent<Rigidbody>().isKinematic = true;
-				opponents[i].AddComponent<BoxCollider>();
-				rivals[i] = opponents[i].AddComponent<hoMove>();
-				rivals[i].pathContainer = Path("Lane" + i, 3 * i - 4.5f, 1, 6);
-				racers[i + 1] = UnityPlayer.Placeholders(opponents[i].AddComponent<Positioner>());
-				racers[i + 1].pathContainer = track;
-			}
-			OpponentSpeedHAndler pace = Script<OpponentSpeedHAndler>("Opponents");
-			pace.opponentHourses = opponents;
-			pace.speed1 = 11; pace.speed2 = 10; pace.speed3 = 9; pace.speed4 = 8;
-			player = At("Player", 0, 0);
-			player.tag = "Player";
-			horse = UnityPlayer.Placeholders(player.AddComponent<ThirdPersonController>());
-			horse.maxSpeed = 20;
-			horse.timeOfGame = 60;
-			horse.opponentsArray = opponents;
-			horse.helmets = horse.shirt = horse.horseTexures = Enumerable.Range(0, 10).Select(i => new Texture()).ToArray();
-			horse.finalScreen.SetActive(false);
-			player.AddComponent<PositionHandler>();
-			hoMove cooldown = player.AddComponent<hoMove>();
-			cooldown.pathContainer = Path("Cooldown", 0, 7, 9);
-			cooldown.speed = 8;
-			cooldown.enabled = false;
-			place = racers[0] = UnityPlayer.Placeholders(player.AddComponent<Positioner>());
-			place.pathContainer = track;
-			place.player = player;
-			foreach (GameObject hidden in new[] { place.star1, place.star2, place.star3, place.rateUsDialog, place.coach, place.finishPoint })
-				hidden.SetActive(false);
-			Script<PlayersPositionHandler>("Positions").PlayersLocals = racers;
-			dialogs = Script<DialoguesEventListener>("Dialogs");
-			foreach (float x in new float[] { -60, -120, -180 })
-				Trigger<rotateCoin>("Coin", x).animation.AddClip(new AnimationClip { length = 1 }, "CoinAnimation");
-			place.Hurdles = UnityPlayer.Blank("Hurdles");
-			Trigger<HurdleCrossCheck>("HurdleCross", -100).transform.parent = place.Hurdles.transform;
-			hurdle = Trigger<HurldeCollision>("Hurdle", -150);
-			hurdle.transform.parent = place.Hurdles.transform;
-			Trigger<ColliderChecker>("HurdleJump", -150).transform.parent = place.Hurdles.transform;
-			finish = Trigger<CameraAnimationAtFinishPoint>("Finish", -235);
-			finish.player = player;
-			finish.camera1.SetActive(false);
-		});
+		UnityPlayer.LoadScene(scene, race.Build);
+		horse = race.horse;
+		place = race.place;
+		racers = race.racers;
+		rivals = race.rivals;
+		dialogs = race.dialogs;
+		finish = race.finish;
+		hurdle = race.hurdle;
+		player = race.player;
+		wrongWay = race.wrongWay;
 	}
 
 	// Brings the horse to the last waypoint, so that this frame completes a lap.
