@@ -37,5 +37,11 @@ public abstract class GameTest
 
 	protected static T Script<T>(string name) where T : MonoBehaviour { return Program.Script<T>(name); }
 
+	// Blank objects named name0, name1... as a scene's list of them.
+	protected static GameObject[] Blanks(string name, int count, bool active)
+	{
+		return Enumerable.Range(0, count).Select(i => { GameObject o = UnityPlayer.Blank(name + i); o.SetActive(active); return o; }).ToArray();
+	}
+
 	protected static void Run(float seconds) { Program.Run(seconds); }
 }

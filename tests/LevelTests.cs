@@ -7,11 +7,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-	static GameObject[] Blanks(string name, int count, bool active)
-	{
-		return Enumerable.Range(0, count).Select(i => { GameObject o = UnityPlayer.Blank(name + i); o.SetActive(active); return o; }).ToArray();
-	}
-
 	static GameObject Child(string name, GameObject parent)
 	{
 		GameObject o = UnityPlayer.Blank(name);

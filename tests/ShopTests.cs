@@ -7,11 +7,6 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-	static GameObject[] Hidden(string name, int count)
-	{
-		return Enumerable.Range(0, count).Select(i => { GameObject o = UnityPlayer.Blank(name + i); o.SetActive(false); return o; }).ToArray();
-	}
-
 	static Texture[] Textures(int count)
 	{
 		return Enumerable.Range(0, count).Select(i => new Texture()).ToArray();
@@ -44,7 +39,7 @@ public class ShopTests : GameTest
 	static HorseShopScript HorseScript(string scene, int[] cost)
 	{
 		HorseShopScript horses = Script<HorseShopScript>("Horses");
-		horses.horses = Hidden("Horse", cost.Length);
+		horses.horses = Blanks("Horse", cost.Length, false);
 		horses.cost = cost;
 		if (scene == "HorseShop")
 		{

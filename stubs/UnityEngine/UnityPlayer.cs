@@ -144,8 +144,11 @@ namespace UnityEngine
 				{
 					if (invocation.rate < 0)
 						invokes.Remove(invocation);
-					invocation.due += invocation.rate;
-					invocation.last = Time.now;
+					else
+					{
+						invocation.due += invocation.rate;
+						invocation.last = Time.now;
+					}
 					invocation.owner.Call(invocation.method);
 				}
 			}
