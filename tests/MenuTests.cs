@@ -187,26 +187,28 @@ public class MainMenuTests : GameTest
 	}
 
 	[Fact]
-	public void RateMenuButtonsBringTheMainMenuBackAndOnlyLikeMarksRated()
+	public void RateMenuButtonsBringTheMainMenuBackAndOnlyLikeStopsTheRateUsDialog()
 	{
-		GameObject rateMenu = null;
-		RateUsEventListener rate = null;
-		MainMenuScript menu = Launch(() => {
-			UnityPlayer.Blank("Click");
-			rateMenu = UnityPlayer.Blank("RateMenu");
-			rate = Script<RateUsEventListener>("RateUs");
-		});
-		Assert.False(rateMenu.activeSelf);
-		foreach (Action click in new Action[] { rate.feedbackClicked, rate.notNowClicked, rate.likeItClicked })
+		PlayerPrefs.SetInt("TutorialGuide", 1);
+		foreach (string answer in new[] { "feedbackClicked", "notNowClicked", "likeItClicked" })
 		{
-			Assert.False(PlayerPrefsX.GetBool("Rated"));
-			Assert.Empty(UnityPlayer.openedURLs);
+			GameObject rateMenu = null;
+			RateUsEventListener rate = null;
+			PlayerPrefs.SetInt("ShowRateDialog", 1);
+			MainMenuScript menu = Launch(() => {
+				UnityPlayer.Blank("Click");
+				rateMenu = UnityPlayer.Blank("RateMenu");
+				rate = Script<RateUsEventListener>("RateUs");
+			});
+			Assert.False(rateMenu.activeSelf);
 			foreach (GameObject button in Buttons(menu))
 				button.SetActive(false);
-			click();
+			rate.SendMessage(answer);
 			Assert.All(Buttons(menu), b => Assert.True(b.activeSelf));
+			// The main menu's own rate-us dialog comes on the third launch unless the player liked.
+			Launch();
+			Assert.Equal(answer != "likeItClicked", Launch().rateUsDialog.activeSelf);
 		}
-		Assert.True(PlayerPrefsX.GetBool("Rated"));
 		Assert.Equal(new[] { "https://play.google.com/store/apps/details?id=com.example.simulator.horserace" }, UnityPlayer.openedURLs);
 	}
 

@@ -36,8 +36,8 @@ public class RateUsEventListener : MonoBehaviour {
 	{
 		Music.playButtonSound(clickSound);
         Application.OpenURL ( "https://play.google.com/store/apps/details?id=com.example.simulator.horserace" );
-		// Only this path sets Rated; feedback and not-now just return to the main menu.
-		PlayerPrefsX.SetBool("Rated",true);
+		// Only this path sets AlreadyRated, which stops the main menu's rate-us dialog; feedback and not-now just return to the main menu.
+		PlayerPrefsX.SetBool("AlreadyRated",true);
         UIEventListener.GetComponent<MainMenuScript>().ShowAll();
 	}
 
