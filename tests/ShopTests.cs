@@ -339,6 +339,20 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
+	public void JockeyShopShowsOnlyArrowsWithANeighbourAfterAPurchase()
+	{
+		Player(1000);
+		JockeyShopScript shop = Jockey("HorseShop");
+		shop.helmetRightNavButton_OnClick();
+		shop.HelmetBuyButtonClicked();
+		shop.ClothBuyButtonClicked();
+		shop.clothRightNavButton_OnClick();
+		shop.ClothBuyButtonClicked();
+		UnityPlayer.Frame();
+		Assert.Equal(new[] { true, false, false, false }, new[] { shop.leftButtonHelmet, shop.rightButtonHelmet, shop.leftButtonCloth, shop.rightButtonCloth }.Select(Shown));
+	}
+
+	[Fact]
 	public void JockeyShopVideoGives200CoinsAndUnlockAllNeedsPayment()
 	{
 		Player(0);

@@ -624,6 +624,9 @@ public class JockeyShopScript : MonoBehaviour, IGSSInAppPurchases
             {
                 selectedHelmetNum--;
             }
+            // As when browsing, an arrow is only shown when a neighbour exists in the shortened list.
+            leftButtonHelmet.GetComponent<Image>().enabled = selectedHelmetNum > 0;
+            rightButtonHelmet.GetComponent<Image>().enabled = selectedHelmetNum < helmetData.Count - 1;
 
             if (helmetData.Count <= 0)
             {
@@ -691,6 +694,8 @@ public class JockeyShopScript : MonoBehaviour, IGSSInAppPurchases
             {
                 selectedClothNum--;
             }
+            leftButtonCloth.GetComponent<Image>().enabled = selectedClothNum > 0;
+            rightButtonCloth.GetComponent<Image>().enabled = selectedClothNum < clothesData.Count - 1;
 
             if (clothesData.Count <= 0)
             {
