@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -18,12 +19,12 @@ public class RaceTests : GameTest
 		Assert.InRange(actual, expected - tolerance, expected + tolerance);
 	}
 
-	// A level's race as the example builds its scene.
-	void Race(string scene)
+	// A level's race as the example builds its scene, with what more sets on it.
+	void Race(string scene, Action<RaceScene> more = null)
 	{
 		RaceScene race = new RaceScene();
 		PlayerPrefs.SetString("Scene", scene);
-		UnityPlayer.LoadScene(scene, race.Build);
+		UnityPlayer.LoadScene(scene, () => { race.Build(); if (more != null) more(race); });
 		horse = race.horse;
 		place = race.place;
 		racers = race.racers;
@@ -291,6 +292,36 @@ public class RaceTests : GameTest
 		Assert.False(finish.camera1.activeSelf);
 		Assert.True(player.GetComponent<hoMove>().enabled);
 		Assert.False(player.GetComponent<CharacterController>().enabled);
+	}
+
+	[Fact]
+	public void ALaterRaceStartsAtTheGunWhateverAnEarlierFinishLeft()
+	{
+		Race("scene1");
+		Run(1);
+		dialogs.startGame();
+		Run(1);
+		player.transform.position = new Vector3(-235, 0, 0);
+		Run(30);
+		Assert.Equal(new[] { 1, 1, 1 }, new[] { "gamestarted", "stopOpponents", "disableThirdPersonController" }.Select(PlayerPrefs.GetInt));
+		// In league 2 the finish line is the player's finish point, hidden until the last lap.
+		Race("scene12", race => {
+			race.finish.gameObject.SetActive(false);
+			race.place.finishPoint = race.finish.gameObject;
+		});
+		Run(1);
+		Assert.All(rivals, rival => Assert.Equal(0, rival.transform.position.x));
+		Assert.Equal(0, player.transform.position.x);
+		dialogs.startGame();
+		Run(1);
+		Assert.All(rivals, rival => Assert.True(rival.transform.position.x < 0));
+		horse.mySpeed = 5;
+		UnityPlayer.Frame();
+		Assert.True(horse.mySpeed < 5);
+		Lap();
+		UnityPlayer.Frame();
+		Assert.True(place.finishPoint.activeSelf);
+		Assert.True(finish.trootSound.activeSelf);
 	}
 
 	[Fact]

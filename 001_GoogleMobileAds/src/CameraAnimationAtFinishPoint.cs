@@ -24,9 +24,10 @@ public class CameraAnimationAtFinishPoint : MonoBehaviour {
 
 	void Start(){
 
-		// PlayerPrefs persists between races, so the flag is cleared here; otherwise opponents
-		// would start out stopped after an earlier finish.
+		// PlayerPrefs persists between races, so the finish flags are cleared here; otherwise the
+		// opponents would stop and the trot sound go quiet as after an earlier finish.
 		PlayerPrefs.SetInt("stopOpponents",0);
+		PlayerPrefs.SetInt("disableThirdPersonController",0);
 
 	}
 	

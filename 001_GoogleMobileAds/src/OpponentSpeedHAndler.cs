@@ -17,6 +17,10 @@ public class OpponentSpeedHAndler : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		// PlayerPrefs persists between races, so the flags this reads are cleared as the race
+		// starts; otherwise the opponents would run before the gun, or stand, as after an earlier race.
+		PlayerPrefs.SetInt("gamestarted",0);
+		PlayerPrefs.SetInt("stopOpponents",0);
 	
 	}
 	
