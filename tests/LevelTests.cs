@@ -20,7 +20,7 @@ public class LevelTests : GameTest
 	}
 
 	// The level selection with the given progress and stars per level (scene1Stars...), its league
-	// cards each holding a lock, and the tutorial.
+	// cards each holding a lock, a star card for each league-1 level, and the tutorial.
 	static LevelSelectionScript Levels(int unlocked, int[] stars, out LevelSelectionStarScript starScript)
 	{
 		PlayerPrefs.SetInt("Levels Unlocked", unlocked);
@@ -46,7 +46,7 @@ public class LevelTests : GameTest
 			starsShown = Script<LevelSelectionStarScript>("Stars");
 			starsShown.leagueLocks = Enumerable.Range(1, 3).Select(i => Child("Lock", Child("League" + i, cards))).ToArray().Skip(1).ToArray();
 			starsShown.leagueStars = Blanks("LeagueStars", 3, true).Select(o => o.GetComponent<Text>()).ToArray();
-			starsShown.Stars = Blanks("Card", 30, true);
+			starsShown.Stars = Blanks("Card", 10, true);
 			foreach (GameObject card in starsShown.Stars)
 				for (int i = 0; i < 4; i++)
 					Child("Star" + i, card).GetComponent<Image>().enabled = false;

@@ -355,13 +355,13 @@ public class MainMenuTests : GameTest
 	[Fact]
 	public void AllSoundsPauseAndStartAgain()
 	{
-		AudioSource[] sounds = Sounds("Music", "Crowd");
-		foreach (AudioSource sound in sounds)
-			sound.Play();
+		AudioSource[] sounds = Sounds("Music", "Crowd", "Whistle");
+		sounds[0].Play();
+		sounds[1].Play();
 		Music.disableAllSounds();
 		Assert.All(sounds, s => Assert.False(s.isPlaying));
 		Music.enableAllSounds();
-		Assert.All(sounds, s => Assert.True(s.isPlaying));
+		Assert.Equal(new[] { true, true, false }, sounds.Select(s => s.isPlaying));
 	}
 
 	[Fact]
@@ -450,6 +450,10 @@ public class MainMenuTests : GameTest
 		mover.homeMovement();
 		Run(6);
 		Assert.True(Vector3.Distance(camera.position, points[1].transform.position) < 0.01f);
+		mover.stableMovement();
+		mover.nextMovement(3);
+		Run(6);
+		Assert.True(Vector3.Distance(camera.position, points[5].transform.position) < 0.01f);
 	}
 
 	[Fact]

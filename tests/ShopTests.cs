@@ -173,6 +173,9 @@ public class ShopTests : GameTest
 		Assert.Empty(shop.horsesData);
 		Assert.True(shop.noMoreText.activeSelf);
 		Assert.False(shop.buyButton.activeSelf);
+		// The shop left and opened again pays a video once.
+		Horses("HorseShop", 1000, 2000).VideoButtonClicked();
+		Assert.Equal(400, Coins());
 	}
 
 	[Fact]
@@ -187,6 +190,8 @@ public class ShopTests : GameTest
 		Assert.Equal(new[] { stable.horses[1] }, stable.horsesData);
 		Assert.Equal(new[] { 2000 }, stable.costData);
 		Assert.Equal(new[] { 1 }, stable.stats);
+		// Each horse keeps its own price when two share one.
+		Assert.Equal(new[] { 2000, 2000 }, Horses("HorseShop", 2000, 1000, 2000).costData);
 	}
 
 	[Fact]
@@ -321,6 +326,17 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
+	public void StableSelectsAHelmetWhenNoClothIsOwned()
+	{
+		PlayerPrefs.SetInt("HelmetBought2", 1);
+		JockeyShopScript stable = Jockey("HorseStable");
+		Assert.True(stable.selectButton.activeSelf);
+		stable.helmetClothSelectButtonClicked();
+		Assert.Equal(new[] { 2, 0 }, new[] { PlayerPrefs.GetInt("Helmet"), PlayerPrefs.GetInt("Cloth") });
+		Assert.Equal("LevelSelection", PlayerPrefs.GetString("Scene"));
+	}
+
+	[Fact]
 	public void JockeyShopBuysFor200UntilEmptyAndNeverWithoutCoins()
 	{
 		Player(300);
@@ -368,6 +384,8 @@ public class ShopTests : GameTest
 		Assert.Empty(shop.helmetData.Concat(shop.clothesData));
 		Assert.False(shop.buyHelmetButton.activeSelf || shop.buyClothButton.activeSelf);
 		Assert.Equal("All Goods Currently Sold !", shop.noMoreText.text);
+		Jockey("HorseShop").VideoButtonClicked();
+		Assert.Equal(400, Coins());
 	}
 
 	[Fact]

@@ -120,9 +120,19 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 		}
 	}
 
+    void OnDestroy()
+    {
+        ConsoliAds.onRewardedVideoAdCompletedEvent -= incentivizeUsers;
+    }
+
     //Called from tutorial script when a horse is purchased from the tutorial
 	public void horseTask()
 	{
+        if (horsesData.Count > 0 && !jockeyData.activeInHierarchy)//The horse shown now gives way to the first one, shown below
+        {
+            horsesData[selectedBusNum].SetActive(false);
+        }
+        selectedBusNum = 0;
 		updateHorseData();
 		leftButton.GetComponent<Image>().enabled = false;
         if (horsesData.Count <= 1)
@@ -243,7 +253,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 
 		}
         horsesData = horsesData.Distinct().ToList();
-        costData = costData.Distinct().ToList();
+        costData = stats.Distinct().Select(i => cost[i]).ToList();//Costs follow the horses, as two horses may share a price
         stats = stats.Distinct().ToList();
 	}
 	

@@ -121,7 +121,7 @@ public class JockeyShopScript : MonoBehaviour, IGSSInAppPurchases
 
 
         // Subscribes to the rewarded video event so each completed ad adds coins while this screen
-        // exists.
+        // exists; OnDestroy unsubscribes.
         ConsoliAds.onRewardedVideoAdCompletedEvent += incentivizeUsers;
 
         int coins = PlayerPrefs.GetInt("MyTotalCoins", 0);
@@ -153,6 +153,11 @@ public class JockeyShopScript : MonoBehaviour, IGSSInAppPurchases
         {
             rightButtonCloth.GetComponent<Image>().enabled = false;
         }
+    }
+
+    void OnDestroy()
+    {
+        ConsoliAds.onRewardedVideoAdCompletedEvent -= incentivizeUsers;
     }
 
     void Start()
@@ -559,13 +564,18 @@ public class JockeyShopScript : MonoBehaviour, IGSSInAppPurchases
         GetComponent<AudioSource>().Play();
 
 
-        print("Helmet Selected: " + statsHelmets[selectedHelmetNum]);
-
         // Stores the original item indices, not list positions, so the race scene can map them
-        // back to textures.
-        PlayerPrefs.SetInt("Helmet", statsHelmets[selectedHelmetNum]);
-        print("Cloth Selected: " + statsClothes[selectedClothNum]);
-        PlayerPrefs.SetInt("Cloth", statsClothes[selectedClothNum]);
+        // back to textures; the button shows with either list, so only a list with items is read.
+        if (helmetData.Count != 0)
+        {
+            print("Helmet Selected: " + statsHelmets[selectedHelmetNum]);
+            PlayerPrefs.SetInt("Helmet", statsHelmets[selectedHelmetNum]);
+        }
+        if (clothesData.Count != 0)
+        {
+            print("Cloth Selected: " + statsClothes[selectedClothNum]);
+            PlayerPrefs.SetInt("Cloth", statsClothes[selectedClothNum]);
+        }
 
         PlayerPrefs.SetString("Scene", "LevelSelection");
         loading.SetActive(true);

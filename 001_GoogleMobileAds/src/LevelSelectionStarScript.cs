@@ -20,7 +20,8 @@ public class LevelSelectionStarScript : MonoBehaviour {
 			Stars[i].SetActive(false);
 		}
 
-		for(int i=0;i<UnlockedLevels;i++)
+		// Stars ends with league 1, so a later unlocked level has no card here.
+		for(int i=0;i<UnlockedLevels && i<Stars.Length;i++)
 		{
 			
 			DisplayGottedStars("scene"+(i+1)+"Stars",i);

@@ -144,7 +144,7 @@ public class MainMenuScript : MonoBehaviour, IGSSInAppPurchases
 		RateButton.SetActive(true);
 		MoreButton.SetActive(true);
 		StableButton.SetActive(true);
-		RemoveAdsButton.SetActive(true);
+		RemoveAdsButton.SetActive(PlayerPrefs.GetInt("Ads", 0) == 0);
 	}
 
 	// Update is called once per frame

@@ -114,15 +114,17 @@ public class MoveTowardsHome : MonoBehaviour {
 	
 	/// <summary>
 	/// A val of 0 maps to stable and 4 to fiveStable. A val of 5 or more, or below 0, hits the
-	/// default and leaves the camera still. i is not cleared here.
+	/// default and leaves the camera still. i is cleared, so no i-case pulls against the stable.
 	/// </summary>
 	public void nextMovement(int val)
 	{
+		i = 0;
 		j = val + 1;
 	}
 	
 	public void backMovement(int val)
 	{
+		i = 0;
 		j = val + 1;
 	}
 }

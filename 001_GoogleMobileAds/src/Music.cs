@@ -59,9 +59,8 @@ public class Music : MonoBehaviour
             arr = FindObjectsOfType<AudioSource>();
             for (int i = 0; i < arr.Length; i++)
             {
-                // Play restarts each source from the beginning rather than resuming from where
-                // Pause stopped it.
-                arr[i].Play();
+                // Resumes only what Pause stopped, from where it stopped; silent sources stay silent.
+                arr[i].UnPause();
             }
         }
     }

@@ -78,7 +78,7 @@ public class OpponentSpeedHAndler : MonoBehaviour {
 			}
 			if(currentRunningSpeed <= runMaxAnimationSpeed)
 				{
-				currentRunningSpeed=currentRunningSpeed-Time.deltaTime*.3f;
+				currentRunningSpeed=Mathf.Max(0,currentRunningSpeed-Time.deltaTime*.3f);
 				animation[runAnim.name].speed = Mathf.Clamp(opponentHourses[1].GetComponent<hoMove>().speed, 0, currentRunningSpeed);
 				}
 			}

@@ -244,6 +244,8 @@ public class tutorialScript : MonoBehaviour {
 		CancelInvoke("Go");
 		CancelInvoke("enableJockeyText");
 		CancelInvoke("enableJockeyButton");
+		CancelInvoke("DoIt");
+		CancelInvoke("clickShopButton");
 	}
 
 	// Stable
@@ -297,6 +299,7 @@ public class tutorialScript : MonoBehaviour {
 		CancelInvoke("enableUpgradeSpeedButton");
 		CancelInvoke("enableUpgradeStaminaButton");
 		CancelInvoke("enableCloseUpgradeDialogueButton");
+		CancelInvoke("enableSelectButton");
 	}
 
 	private void skipDetails(){

@@ -10,10 +10,13 @@ namespace UnityEngine
 	{
 		public float volume = 1;
 		public bool isPlaying { get; private set; }
+		bool paused;
 
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
+		public void Play() { isPlaying = true; paused = false; }
+		public void Stop() { isPlaying = false; paused = false; }
+		public void Pause() { paused = paused || isPlaying; isPlaying = false; }
+		// Only a paused source plays on; one that was silent stays silent.
+		public void UnPause() { isPlaying = isPlaying || paused; paused = false; }
 	}
 
 	public static class AudioListener

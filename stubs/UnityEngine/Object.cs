@@ -37,7 +37,12 @@ namespace UnityEngine
 				foreach (Transform child in go.transform.children.ToList())
 					Destroy(child.gameObject);
 				foreach (Component c in go.components)
+				{
+					// A script that woke is told it is going, as Unity calls OnDestroy.
+					if (c is MonoBehaviour && ((MonoBehaviour)c).awake)
+						((MonoBehaviour)c).Call("OnDestroy");
 					c.destroyed = true;
+				}
 				if (go.transform.parent != null)
 					go.transform.parent.children.Remove(go.transform);
 				go.destroyed = true;
