@@ -226,12 +226,10 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
                 if (Application.loadedLevelName.Equals("HorseStable"))
                 {
                     horsesData.Add(horses[i]);
-                    costData.Add(cost[i]);
                     stats.Add(i);
                 }
                 else{
                     horsesData.Remove(horses[i]);
-                    costData.Remove(cost[i]);
                     stats.Remove(i);
                 }
             }
@@ -240,21 +238,19 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
                 if (Application.loadedLevelName.Equals("HorseShop"))
                 {
                     horsesData.Add(horses[i]);
-                    costData.Add(cost[i]);
                     stats.Add(i);
                 }
                 else
                 {
                     horsesData.Remove(horses[i]);
-                    costData.Remove(cost[i]);
                     stats.Remove(i);
                 }
             }
 
 		}
         horsesData = horsesData.Distinct().ToList();
-        costData = stats.Distinct().Select(i => cost[i]).ToList();//Costs follow the horses, as two horses may share a price
         stats = stats.Distinct().ToList();
+        costData = stats.Select(i => cost[i]).ToList();//Costs follow the horses, as two horses may share a price
 	}
 	
 	//Show previous horse or go left(for home screen)
