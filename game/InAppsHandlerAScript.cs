@@ -45,31 +45,31 @@ public class InAppsHandlerAScript : MonoBehaviour,IGSSInAppPurchases {
 	{
 		int CurrentCoin = PlayerPrefs.GetInt("MyTotalCoins",0);
 
-		if(Id.Equals("com.elritro.derby.horseracing2016.1000coins"))
+		if(Id.Equals(AdNetworkID_Android.PACKAGE_NAME + ".1000coins"))
 		{
 			CurrentCoin = CurrentCoin + 1000;
 
 			Debug.Log("1000 coins added ");
 		}
 
-		else if(Id.Equals("com.elritro.derby.horseracing2016.2500coins"))
+		else if(Id.Equals(AdNetworkID_Android.PACKAGE_NAME + ".2500coins"))
 		{
 			CurrentCoin = CurrentCoin + 2500;
 
 			Debug.Log("2500 coins added ");
 		}
-		else if(Id.Equals("com.elritro.derby.horseracing2016.4000coins"))
+		else if(Id.Equals(AdNetworkID_Android.PACKAGE_NAME + ".4000coins"))
 		{
 			CurrentCoin = CurrentCoin + 4000;
 			Debug.Log("4000 coins added ");
 		}
-		else if(Id.Equals("com.elritro.derby.horseracing2016.5500coins"))
+		else if(Id.Equals(AdNetworkID_Android.PACKAGE_NAME + ".5500coins"))
 		{
 
 			CurrentCoin = CurrentCoin + 5500;
 			Debug.Log("5500 coins added ");
 		}
-		else if(Id.Equals("com.elritro.derby.horseracing2016.7000coins"))
+		else if(Id.Equals(AdNetworkID_Android.PACKAGE_NAME + ".7000coins"))
 		{
 
 			CurrentCoin = CurrentCoin + 7000;
