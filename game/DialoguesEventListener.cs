@@ -63,108 +63,107 @@ public class DialoguesEventListener : MonoBehaviour {
 		Music.playButtonSound (clickSound);
 		// The stored "Scene" value picks the next course, so it must match the loaded scene for
 		// the chain to advance correctly.
-		var currentFileName = PlayerPrefs.GetString("Scene");
+		var currentSceneName = PlayerPrefs.GetString("Scene");
 		// The horse index defaults to 1, so the key checked is "raceHourse1" when no horse was
 		// chosen; a missing key reads as 0 and counts as not owned.
-		int numGoes = PlayerPrefs.GetInt("Horse", 1);
-		string raceHourse = "raceHourse" + numGoes;
+		int horseNum = PlayerPrefs.GetInt("Horse", 1);
+		string raceHourse = "raceHourse" + horseNum;
 		print (raceHourse); 
-		int canRun = 0;
-		canRun = PlayerPrefs.GetInt (raceHourse);
+		int canRun = PlayerPrefs.GetInt (raceHourse);
 		// Only owned horses may race; otherwise the dialog offering a return to the stable is
 		// shown.
 		if (canRun > 0) {
 			print ("can have this racing ");
 			// Each course N moves to N+1 and records it before loading; an unknown scene name does
 			// nothing.
-			if (currentFileName == "scene1") {
+			if (currentSceneName == "scene1") {
 				PlayerPrefs.SetString("Scene",  "scene2");
 				Application.LoadLevel("scene2");
-			} else if (currentFileName == "scene2") {
+			} else if (currentSceneName == "scene2") {
 				PlayerPrefs.SetString("Scene", "scene3");
 				Application.LoadLevel("scene3");
-			} else if (currentFileName == "scene3") {
+			} else if (currentSceneName == "scene3") {
 				PlayerPrefs.SetString("Scene", "scene4");
 				Application.LoadLevel("scene4");
-			}else if (currentFileName == "scene4") {
+			}else if (currentSceneName == "scene4") {
 				PlayerPrefs.SetString("Scene", "scene5");
 				Application.LoadLevel("scene5");
-			}else if (currentFileName == "scene5") {
+			}else if (currentSceneName == "scene5") {
 				PlayerPrefs.SetString("Scene", "scene6");
 				Application.LoadLevel("scene6");
-			}else if (currentFileName == "scene6") {
+			}else if (currentSceneName == "scene6") {
 				PlayerPrefs.SetString("Scene", "scene7");
 				Application.LoadLevel("scene7");
-			}else if (currentFileName == "scene7") {
+			}else if (currentSceneName == "scene7") {
 				PlayerPrefs.SetString("Scene", "scene8");
 				Application.LoadLevel("scene8");
-			}else if (currentFileName == "scene8") {
+			}else if (currentSceneName == "scene8") {
 				PlayerPrefs.SetString("Scene", "scene9");
 				Application.LoadLevel("scene9");
-			}else if (currentFileName == "scene9") {
+			}else if (currentSceneName == "scene9") {
 				PlayerPrefs.SetString("Scene", "scene10");
 				Application.LoadLevel("scene10");
-			}else if (currentFileName == "scene10") {
+			}else if (currentSceneName == "scene10") {
 				PlayerPrefs.SetString("Scene", "scene11");
 				Application.LoadLevel("scene11");
-			}else if (currentFileName == "scene11") {
+			}else if (currentSceneName == "scene11") {
 				PlayerPrefs.SetString("Scene", "scene12");
 				Application.LoadLevel("scene12");
-			}else if (currentFileName == "scene12") {
+			}else if (currentSceneName == "scene12") {
 				PlayerPrefs.SetString("Scene", "scene13");
 				Application.LoadLevel("scene13");
-			}else if (currentFileName == "scene13") {
+			}else if (currentSceneName == "scene13") {
 				PlayerPrefs.SetString("Scene", "scene14");
 				Application.LoadLevel("scene14");
-			}else if (currentFileName == "scene14") {
+			}else if (currentSceneName == "scene14") {
 				PlayerPrefs.SetString("Scene", "scene15");
 				Application.LoadLevel("scene15");
-			}else if (currentFileName == "scene15") {
+			}else if (currentSceneName == "scene15") {
 				PlayerPrefs.SetString("Scene", "scene16");
 				Application.LoadLevel("scene16");
-			}else if (currentFileName == "scene16") {
+			}else if (currentSceneName == "scene16") {
 				PlayerPrefs.SetString("Scene", "scene17");
 				Application.LoadLevel("scene17");
-			}else if (currentFileName == "scene17") {
+			}else if (currentSceneName == "scene17") {
 				PlayerPrefs.SetString("Scene", "scene18");
 				Application.LoadLevel("scene18");
-			}else if (currentFileName == "scene18") {
+			}else if (currentSceneName == "scene18") {
 				PlayerPrefs.SetString("Scene", "scene19");
 				Application.LoadLevel("scene19");
-			}else if (currentFileName == "scene19") {
+			}else if (currentSceneName == "scene19") {
 				PlayerPrefs.SetString("Scene", "scene20");
 				Application.LoadLevel("scene20");
-			}else if (currentFileName == "scene20") {
+			}else if (currentSceneName == "scene20") {
 				PlayerPrefs.SetString("Scene", "scene21");
 				Application.LoadLevel("scene21");
-			}else if (currentFileName == "scene21") {
+			}else if (currentSceneName == "scene21") {
 				PlayerPrefs.SetString("Scene", "scene22");
 				Application.LoadLevel("scene22");
-			}else if (currentFileName == "scene22") {
+			}else if (currentSceneName == "scene22") {
 				PlayerPrefs.SetString("Scene", "scene23");
 				Application.LoadLevel("scene23");
-			}else if (currentFileName == "scene23") {
+			}else if (currentSceneName == "scene23") {
 				PlayerPrefs.SetString("Scene", "scene24");
 				Application.LoadLevel("scene24");
-			}else if (currentFileName == "scene24") {
+			}else if (currentSceneName == "scene24") {
 				PlayerPrefs.SetString("Scene", "scene25");
 				Application.LoadLevel("scene25");
-			}else if (currentFileName == "scene25") {
+			}else if (currentSceneName == "scene25") {
 				PlayerPrefs.SetString("Scene", "scene26");
 				Application.LoadLevel("scene26");
-			}else if (currentFileName == "scene26") {
+			}else if (currentSceneName == "scene26") {
 				PlayerPrefs.SetString("Scene", "scene27");
 				Application.LoadLevel("scene27");
-			}else if (currentFileName == "scene27") {
+			}else if (currentSceneName == "scene27") {
 				PlayerPrefs.SetString("Scene", "scene28");
 				Application.LoadLevel("scene28");
-			}else if (currentFileName == "scene28") {
+			}else if (currentSceneName == "scene28") {
 				PlayerPrefs.SetString("Scene", "scene29");
 				Application.LoadLevel("scene29");
-			}else if (currentFileName == "scene29") {
+			}else if (currentSceneName == "scene29") {
 				PlayerPrefs.SetString("Scene", "scene30");
 				Application.LoadLevel("scene30");
-			}else if (currentFileName == "scene30") {
+			}else if (currentSceneName == "scene30") {
 				PlayerPrefs.SetString("Scene", "scene30");
 				Application.LoadLevel("scene30");
 			}
@@ -218,11 +217,10 @@ public class DialoguesEventListener : MonoBehaviour {
 	/// </summary>
 	public void restartClicked()
 	{
-		int numGoes = PlayerPrefs.GetInt("Horse", 1);
-		string raceHourse = "raceHourse" + numGoes;
+		int horseNum = PlayerPrefs.GetInt("Horse", 1);
+		string raceHourse = "raceHourse" + horseNum;
 		print (raceHourse); 
-		int canRun = 0;
-		canRun = PlayerPrefs.GetInt (raceHourse);
+		int canRun = PlayerPrefs.GetInt (raceHourse);
 		if (canRun > 0) {
 			print ("can have this racing ");
 			PlayerPrefs.SetInt("TotalCalculation", 0);

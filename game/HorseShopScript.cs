@@ -55,7 +55,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 	public List<GameObject> horsesData = new List<GameObject>();//List containing horses data
 	public List<int> costData = new List<int>();//List containing horses cost data
 	public List<int> stats = new List<int>();//List containing horses stats data
-	private int selectedBusNum;//Id of the selected horse
+	private int selectedHorseNum;//Id of the selected horse
     private int currentLevel;//For testing purpose
     private int totalLevelsUnlocked;//For testing purpose
     private GameObject toBeUpdate;//For upgradeing speed, stamina and races
@@ -91,10 +91,10 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
             }
             else{
                 lockedImg.SetActive(true);
-                costText.text = costData[selectedBusNum].ToString();
+                costText.text = costData[selectedHorseNum].ToString();
             }
-            selectedBusNum = 0;
-            horsesData[selectedBusNum].SetActive(true);
+            selectedHorseNum = 0;
+            horsesData[selectedHorseNum].SetActive(true);
 			podiumHorses.SetActive(true);
 		}
 		else{
@@ -130,9 +130,9 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 	{
         if (horsesData.Count > 0 && !jockeyData.activeInHierarchy)//The horse shown now gives way to the first one, shown below
         {
-            horsesData[selectedBusNum].SetActive(false);
+            horsesData[selectedHorseNum].SetActive(false);
         }
-        selectedBusNum = 0;
+        selectedHorseNum = 0;
 		updateHorseData();
 		leftButton.GetComponent<Image>().enabled = false;
         if (horsesData.Count <= 1)
@@ -157,11 +157,11 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
             }
             else{
                 lockedImg.SetActive(true);
-                costText.text = costData[selectedBusNum].ToString();
+                costText.text = costData[selectedHorseNum].ToString();
             }
-            selectedBusNum = 0;
+            selectedHorseNum = 0;
             if(!jockeyData.activeInHierarchy){
-                horsesData[selectedBusNum].SetActive(true);
+                horsesData[selectedHorseNum].SetActive(true);
                 podiumHorses.SetActive(true);
             }
             showStats();
@@ -192,25 +192,25 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
             leftButton.GetComponent<Image>().enabled = false;
             rightButton.GetComponent<Image>().enabled = false;
         }
-        if (selectedBusNum == (horsesData.Count -1) && horsesData.Count > 1){//if it is last horse
+        if (selectedHorseNum == (horsesData.Count -1) && horsesData.Count > 1){//if it is last horse
             rightButton.GetComponent<Image>().enabled = false;
         }
         if (Application.loadedLevelName.Equals("HorseStable") && horsesData.Count > 0) {
-            if (GameConstants.speedUpdate[stats[selectedBusNum]] >= 2 && GameConstants.staminaUpdate[stats[selectedBusNum]] >= 2) {
+            if (GameConstants.speedUpdate[stats[selectedHorseNum]] >= 2 && GameConstants.staminaUpdate[stats[selectedHorseNum]] >= 2) {
                 upgradeButton.SetActive(false);
             }
             else{
                 upgradeButton.SetActive(true);
             }
 
-            if (GameConstants.speedUpdate[stats[selectedBusNum]] < 2) {
+            if (GameConstants.speedUpdate[stats[selectedHorseNum]] < 2) {
                 speedUpgradeButton.SetActive(true);
             }
             else{
                 speedUpgradeButton.SetActive(false);
             }
 
-            if (GameConstants.staminaUpdate[stats[selectedBusNum]] < 2) {
+            if (GameConstants.staminaUpdate[stats[selectedHorseNum]] < 2) {
                 staminaUpgradeButton.SetActive(true);
             }
             else{
@@ -256,21 +256,21 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 	//Show previous horse or go left(for home screen)
 	public void LeftNavButton_OnClick () {
         audio.Play();
-        selectedBusNum--;
-        horsesData[selectedBusNum + 1].SetActive(false);
-		horsesData[selectedBusNum].SetActive(true);
+        selectedHorseNum--;
+        horsesData[selectedHorseNum + 1].SetActive(false);
+		horsesData[selectedHorseNum].SetActive(true);
         if (Application.loadedLevelName.Equals("HorseShop"))
         {
-            costText.text = costData[selectedBusNum].ToString();
+            costText.text = costData[selectedHorseNum].ToString();
         }
 
         showStats();
         
-        if (selectedBusNum == 0){
+        if (selectedHorseNum == 0){
             leftButton.GetComponent<Image>().enabled = false;
             rightButton.GetComponent<Image>().enabled = true;
         }
-        else if (selectedBusNum == (horsesData.Count - 2)){//for last horse
+        else if (selectedHorseNum == (horsesData.Count - 2)){//for last horse
             rightButton.GetComponent<Image>().enabled = true;
         }
 	}
@@ -278,20 +278,20 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
     //Show next horse or go right(for home screen)
 	public void RightNavButton_OnClick () {
         audio.Play();
-        selectedBusNum++;
-        horsesData[selectedBusNum - 1].SetActive(false);
-        horsesData[selectedBusNum].SetActive(true);
+        selectedHorseNum++;
+        horsesData[selectedHorseNum - 1].SetActive(false);
+        horsesData[selectedHorseNum].SetActive(true);
         if (Application.loadedLevelName.Equals("HorseShop"))
         {
-            costText.text = costData[selectedBusNum].ToString();
+            costText.text = costData[selectedHorseNum].ToString();
         }
         showStats();
-        if (selectedBusNum == (horsesData.Count - 1))
+        if (selectedHorseNum == (horsesData.Count - 1))
         {//if it last horse
             rightButton.GetComponent<Image>().enabled = false;
             leftButton.GetComponent<Image>().enabled = true;
         }
-        else if (selectedBusNum == 1)
+        else if (selectedHorseNum == 1)
         {
             leftButton.GetComponent<Image>().enabled = true;
         }
@@ -301,7 +301,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
     //Displaying the stats of the horse
 	private void showStats()
 	{
-		if (stats[selectedBusNum] == 0)
+		if (stats[selectedHorseNum] == 0)
 		{
             Debug.Log(GameConstants.racesHorse1 + " " + GameConstants.speedUpgradeHorse1 + " " + GameConstants.staminaUpgradeHorse1);
 			nameText.text = GameConstants.nameHorse1;
@@ -329,7 +329,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 			raceText.text = GameConstants.racesHorse1.ToString();
 
 		}
-		else if (stats[selectedBusNum] == 1)
+		else if (stats[selectedHorseNum] == 1)
 		{
 			nameText.text = GameConstants.nameHorse2;
 			speedImageFull.GetComponent<Image>().fillAmount = 0.5f + (GameConstants.speedUpgradeHorse2 / 100f);  
@@ -355,7 +355,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 
 			raceText.text = GameConstants.racesHorse2.ToString();
 		}
-		else if (stats[selectedBusNum] == 2)
+		else if (stats[selectedHorseNum] == 2)
 		{
             nameText.text = GameConstants.nameHorse3;
 			speedImageFull.GetComponent<Image>().fillAmount = 0.5f + (GameConstants.speedUpgradeHorse3 / 100f);
@@ -382,7 +382,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 			raceText.text = GameConstants.racesHorse3.ToString();
 
 		}
-		else if (stats[selectedBusNum] == 3)
+		else if (stats[selectedHorseNum] == 3)
 		{
             nameText.text = GameConstants.nameHorse4;
 			speedImageFull.GetComponent<Image>().fillAmount = 0.5f + (GameConstants.speedUpgradeHorse4 / 100f);
@@ -409,7 +409,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 			raceText.text = GameConstants.racesHorse4.ToString();
 
 		}
-		else if (stats[selectedBusNum] == 4)
+		else if (stats[selectedHorseNum] == 4)
 		{
             nameText.text = GameConstants.nameHorse5;
 			speedImageFull.GetComponent<Image>().fillAmount = 0.5f + (GameConstants.speedUpgradeHorse5 / 100f);
@@ -436,7 +436,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 			raceText.text = GameConstants.racesHorse5.ToString();
 
 		}
-		else if (stats[selectedBusNum] == 5)
+		else if (stats[selectedHorseNum] == 5)
 		{
             nameText.text = GameConstants.nameHorse6;
 			speedImageFull.GetComponent<Image>().fillAmount = 0.5f + (GameConstants.speedUpgradeHorse6 / 100f);
@@ -463,7 +463,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 			raceText.text = GameConstants.racesHorse6.ToString();
 
 		}
-		else if (stats[selectedBusNum] == 6)
+		else if (stats[selectedHorseNum] == 6)
 		{
             nameText.text = GameConstants.nameHorse7;
 			speedImageFull.GetComponent<Image>().fillAmount = 0.5f + (GameConstants.speedUpgradeHorse7 / 100f);
@@ -490,7 +490,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 			raceText.text = GameConstants.racesHorse7.ToString();
 
 		}
-		else if (stats[selectedBusNum] == 7)
+		else if (stats[selectedHorseNum] == 7)
 		{
             nameText.text = GameConstants.nameHorse8;
 			speedImageFull.GetComponent<Image>().fillAmount = 0.5f + (GameConstants.speedUpgradeHorse8 / 100f);
@@ -517,7 +517,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 			raceText.text = GameConstants.racesHorse8.ToString();
 
 		}
-		else if (stats[selectedBusNum] == 8)
+		else if (stats[selectedHorseNum] == 8)
 		{
             nameText.text = GameConstants.nameHorse9;
 			speedImageFull.GetComponent<Image>().fillAmount = 0.5f + (GameConstants.speedUpgradeHorse9 / 100f);
@@ -544,7 +544,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 			raceText.text = GameConstants.racesHorse9.ToString();
 
 		}
-		else if (stats[selectedBusNum] == 9)
+		else if (stats[selectedHorseNum] == 9)
 		{
             nameText.text = GameConstants.nameHorse10;
 			speedImageFull.GetComponent<Image>().fillAmount = 0.5f + (GameConstants.speedUpgradeHorse10 / 100f);
@@ -592,9 +592,9 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
     public void SelectButtonClicked()
     {
         audio.Play();
-        print("Horse Selected: " + stats[selectedBusNum]);
-        PlayerPrefs.SetInt("Horse", (stats[selectedBusNum] + 1));
-        int num = stats[selectedBusNum] + 1;
+        print("Horse Selected: " + stats[selectedHorseNum]);
+        PlayerPrefs.SetInt("Horse", (stats[selectedHorseNum] + 1));
+        int num = stats[selectedHorseNum] + 1;
         string key = "raceHourse" + num;
         print(key);
         num = PlayerPrefs.GetInt(key, 2);
@@ -707,24 +707,24 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 	{
         audio.Play();
 		int totalCoin = PlayerPrefs.GetInt("MyTotalCoins", 0);//Check how much bottlecaps of the user
-		if (totalCoin >= costData[selectedBusNum]) {//If suffcient then
-			totalCoin -= costData[selectedBusNum];//Update the Xp
+		if (totalCoin >= costData[selectedHorseNum]) {//If suffcient then
+			totalCoin -= costData[selectedHorseNum];//Update the Xp
 			PlayerPrefs.SetInt("MyTotalCoins", totalCoin);
             XPText.text =  totalCoin.ToString();
-            print("Bought " + stats[selectedBusNum]);
-			PlayerPrefs.SetInt("HorseBought" + stats[selectedBusNum], 1);//Yes purchased that horse
-			PlayerPrefs.SetInt("HorseSold" + stats[selectedBusNum], 0);
+            print("Bought " + stats[selectedHorseNum]);
+			PlayerPrefs.SetInt("HorseBought" + stats[selectedHorseNum], 1);//Yes purchased that horse
+			PlayerPrefs.SetInt("HorseSold" + stats[selectedHorseNum], 0);
             if (PlayerPrefs.GetInt("TutorialGuide", 0) == 1)//If tutorial has finished then show below dialgue
             {
                 purchasedDialogue.SetActive(true);
             }
-			horsesData[selectedBusNum].SetActive(false);
-			horsesData.RemoveAt(selectedBusNum);//Update all the lists
-			costData.RemoveAt(selectedBusNum);
-            stats.RemoveAt(selectedBusNum);
-			if (selectedBusNum == horsesData.Count)//Update the position in the list
+			horsesData[selectedHorseNum].SetActive(false);
+			horsesData.RemoveAt(selectedHorseNum);//Update all the lists
+			costData.RemoveAt(selectedHorseNum);
+            stats.RemoveAt(selectedHorseNum);
+			if (selectedHorseNum == horsesData.Count)//Update the position in the list
 			{
-				selectedBusNum--;
+				selectedHorseNum--;
 			}
             if (horsesData.Count <= 0)//If list is 0
 			{
@@ -750,8 +750,8 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 			}
 			else
 			{
-				horsesData[selectedBusNum].SetActive(true);//Enable the stats
-                costText.text = costData[selectedBusNum].ToString();
+				horsesData[selectedHorseNum].SetActive(true);//Enable the stats
+                costText.text = costData[selectedHorseNum].ToString();
                 showStats();
 			}
 		}
@@ -768,7 +768,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
     //Sell the horse
     public void SellButtonClicked(){
         audio.Play();
-        sellText.text = (costData[selectedBusNum] - 300).ToString();
+        sellText.text = (costData[selectedHorseNum] - 300).ToString();
         sellDialogue.SetActive(true);
     }
 
@@ -776,22 +776,22 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
     public void SellButtonYesCLicked(){
         audio.Play();
         int totalCoin = PlayerPrefs.GetInt("MyTotalCoins", 0);//Get coin of user
-        totalCoin += costData[selectedBusNum] - 300;//Add the cost - 300 (300 bottlecaps are lost everytime horse is sold)
+        totalCoin += costData[selectedHorseNum] - 300;//Add the cost - 300 (300 bottlecaps are lost everytime horse is sold)
         PlayerPrefs.SetInt("MyTotalCoins", totalCoin);//Save to player prefs
         XPText.text = totalCoin.ToString();
-        print("Sold " + stats[selectedBusNum]);
-        PlayerPrefs.SetInt("HorseBought" + stats[selectedBusNum], 0);//Update the player prefs
-        PlayerPrefs.SetInt("HorseSold" + stats[selectedBusNum], 1);
+        print("Sold " + stats[selectedHorseNum]);
+        PlayerPrefs.SetInt("HorseBought" + stats[selectedHorseNum], 0);//Update the player prefs
+        PlayerPrefs.SetInt("HorseSold" + stats[selectedHorseNum], 1);
         sellDialogue.SetActive(false);
 
         //Update all the lists
-        horsesData[selectedBusNum].SetActive(false);
-        horsesData.RemoveAt(selectedBusNum);
-        costData.RemoveAt(selectedBusNum);
-        stats.RemoveAt(selectedBusNum);
-        if (selectedBusNum == horsesData.Count)
+        horsesData[selectedHorseNum].SetActive(false);
+        horsesData.RemoveAt(selectedHorseNum);
+        costData.RemoveAt(selectedHorseNum);
+        stats.RemoveAt(selectedHorseNum);
+        if (selectedHorseNum == horsesData.Count)
         {
-            selectedBusNum--;
+            selectedHorseNum--;
         }
 
         if (horsesData.Count <= 0)
@@ -820,11 +820,11 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
         }
         else
         {
-            horsesData[selectedBusNum].SetActive(true);//Enable the data
+            horsesData[selectedHorseNum].SetActive(true);//Enable the data
 
             if (Application.loadedLevelName.Equals("HorseShop"))
             {
-                costText.text = costData[selectedBusNum].ToString();
+                costText.text = costData[selectedHorseNum].ToString();
             }
 
             showStats();
@@ -900,13 +900,13 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
             if (toBeUpdate.name.Equals("UpgradeSpeed"))//If the upgrade speed button clicked then add speed
             {
                 print("Upgrade Speed");
-                GameConstants.speedUpdate[stats[selectedBusNum]]++;
+                GameConstants.speedUpdate[stats[selectedHorseNum]]++;
                 updateSpeedStats();
             }
             else if (toBeUpdate.name.Equals("UpgradeStamina"))//If upgrade stamina button clicked then update stamina
             {
                 print("Upgrade Stamina");
-                GameConstants.staminaUpdate[stats[selectedBusNum]]++;
+                GameConstants.staminaUpdate[stats[selectedHorseNum]]++;
                 updateStaminaStats();
             }
             else//Else update races
@@ -927,43 +927,43 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 
     //Update speed of horse
     private void updateSpeedStats(){
-        if (stats[selectedBusNum] == 0) {
+        if (stats[selectedHorseNum] == 0) {
             GameConstants.speedUpgradeHorse1++;
             PlayerPrefs.SetFloat("horseSpeed1", GameConstants.speedUpgradeHorse1);
         }
-        else if (stats[selectedBusNum] == 1) {
+        else if (stats[selectedHorseNum] == 1) {
             GameConstants.speedUpgradeHorse2++;
             PlayerPrefs.SetFloat("horseSpeed2", GameConstants.speedUpgradeHorse2);
         }
-        else if (stats[selectedBusNum] == 2) {
+        else if (stats[selectedHorseNum] == 2) {
             GameConstants.speedUpgradeHorse3++;
             PlayerPrefs.SetFloat("horseSpeed3", GameConstants.speedUpgradeHorse3);
         }
-        else if (stats[selectedBusNum] == 3) {
+        else if (stats[selectedHorseNum] == 3) {
             GameConstants.speedUpgradeHorse4++;
             PlayerPrefs.SetFloat("horseSpeed4", GameConstants.speedUpgradeHorse4);
         }
-        else if (stats[selectedBusNum] == 4) {
+        else if (stats[selectedHorseNum] == 4) {
             GameConstants.speedUpgradeHorse5++;
             PlayerPrefs.SetFloat("horseSpeed5", GameConstants.speedUpgradeHorse5);
         }
-        else if (stats[selectedBusNum] == 5) {
+        else if (stats[selectedHorseNum] == 5) {
             GameConstants.speedUpgradeHorse6++;
             PlayerPrefs.SetFloat("horseSpeed6", GameConstants.speedUpgradeHorse6);
         }
-        else if (stats[selectedBusNum] == 6) {
+        else if (stats[selectedHorseNum] == 6) {
             GameConstants.speedUpgradeHorse7++;
             PlayerPrefs.SetFloat("horseSpeed7", GameConstants.speedUpgradeHorse7);
         }
-        else if (stats[selectedBusNum] == 7) {
+        else if (stats[selectedHorseNum] == 7) {
             GameConstants.speedUpgradeHorse8++;
             PlayerPrefs.SetFloat("horseSpeed8", GameConstants.speedUpgradeHorse8);
         }
-        else if (stats[selectedBusNum] == 8) {
+        else if (stats[selectedHorseNum] == 8) {
             GameConstants.speedUpgradeHorse9++;
             PlayerPrefs.SetFloat("horseSpeed9", GameConstants.speedUpgradeHorse9);
         }
-        else if (stats[selectedBusNum] == 9) {
+        else if (stats[selectedHorseNum] == 9) {
             GameConstants.speedUpgradeHorse10++;
             PlayerPrefs.SetFloat("horseSpeed10", GameConstants.speedUpgradeHorse10);
         }
@@ -971,43 +971,43 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 
     //Update stamina of horse
     private void updateStaminaStats(){
-        if (stats[selectedBusNum] == 0) {
+        if (stats[selectedHorseNum] == 0) {
             GameConstants.staminaUpgradeHorse1++;
             PlayerPrefs.SetFloat("staminaHourse1", GameConstants.staminaUpgradeHorse1);
         }
-        else if (stats[selectedBusNum] == 1) {
+        else if (stats[selectedHorseNum] == 1) {
             GameConstants.staminaUpgradeHorse2++;
             PlayerPrefs.SetFloat("staminaHourse2", GameConstants.staminaUpgradeHorse2);
         }
-        else if (stats[selectedBusNum] == 2) {
+        else if (stats[selectedHorseNum] == 2) {
             GameConstants.staminaUpgradeHorse3++;
             PlayerPrefs.SetFloat("staminaHourse3", GameConstants.staminaUpgradeHorse3);
         }
-        else if (stats[selectedBusNum] == 3) {
+        else if (stats[selectedHorseNum] == 3) {
             GameConstants.staminaUpgradeHorse4++;
             PlayerPrefs.SetFloat("staminaHourse4", GameConstants.staminaUpgradeHorse4);
         }
-        else if (stats[selectedBusNum] == 4) {
+        else if (stats[selectedHorseNum] == 4) {
             GameConstants.staminaUpgradeHorse5++;
             PlayerPrefs.SetFloat("staminaHourse5", GameConstants.staminaUpgradeHorse5);
         }
-        else if (stats[selectedBusNum] == 5) {
+        else if (stats[selectedHorseNum] == 5) {
             GameConstants.staminaUpgradeHorse6++;
             PlayerPrefs.SetFloat("staminaHourse6", GameConstants.staminaUpgradeHorse6);
         }
-        else if (stats[selectedBusNum] == 6) {
+        else if (stats[selectedHorseNum] == 6) {
             GameConstants.staminaUpgradeHorse7++;
             PlayerPrefs.SetFloat("staminaHourse7", GameConstants.staminaUpgradeHorse7);
         }
-        else if (stats[selectedBusNum] == 7) {
+        else if (stats[selectedHorseNum] == 7) {
             GameConstants.staminaUpgradeHorse8++;
             PlayerPrefs.SetFloat("staminaHourse8", GameConstants.staminaUpgradeHorse8);
         }
-        else if (stats[selectedBusNum] == 8) {
+        else if (stats[selectedHorseNum] == 8) {
             GameConstants.staminaUpgradeHorse9++;
             PlayerPrefs.SetFloat("staminaHourse9", GameConstants.staminaUpgradeHorse9);
         }
-        else if (stats[selectedBusNum] == 9) {
+        else if (stats[selectedHorseNum] == 9) {
             GameConstants.staminaUpgradeHorse10++;
             PlayerPrefs.SetFloat("staminaHourse10", GameConstants.staminaUpgradeHorse10);
         }
@@ -1015,43 +1015,43 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 
     //Updating races of horse
     private void updateRaceStats(){
-        if (stats[selectedBusNum] == 0) {
+        if (stats[selectedHorseNum] == 0) {
             GameConstants.racesHorse1++;
             PlayerPrefs.SetInt("raceHourse1", GameConstants.racesHorse1);
         }
-        else if (stats[selectedBusNum] == 1) {
+        else if (stats[selectedHorseNum] == 1) {
             GameConstants.racesHorse2++;
             PlayerPrefs.SetInt("raceHourse2", GameConstants.racesHorse2);
         }
-        else if (stats[selectedBusNum] == 2) {
+        else if (stats[selectedHorseNum] == 2) {
             GameConstants.racesHorse3++;
             PlayerPrefs.SetInt("raceHourse3", GameConstants.racesHorse3);
         }
-        else if (stats[selectedBusNum] == 3) {
+        else if (stats[selectedHorseNum] == 3) {
             GameConstants.racesHorse4++;
             PlayerPrefs.SetInt("raceHourse4", GameConstants.racesHorse4);
         }
-        else if (stats[selectedBusNum] == 4) {
+        else if (stats[selectedHorseNum] == 4) {
             GameConstants.racesHorse5++;
             PlayerPrefs.SetInt("raceHourse5", GameConstants.racesHorse5);
         }
-        else if (stats[selectedBusNum] == 5) {
+        else if (stats[selectedHorseNum] == 5) {
             GameConstants.racesHorse6++;
             PlayerPrefs.SetInt("raceHourse6", GameConstants.racesHorse6);
         }
-        else if (stats[selectedBusNum] == 6) {
+        else if (stats[selectedHorseNum] == 6) {
             GameConstants.racesHorse7++;
             PlayerPrefs.SetInt("raceHourse7", GameConstants.racesHorse7);
         }
-        else if (stats[selectedBusNum] == 7) {
+        else if (stats[selectedHorseNum] == 7) {
             GameConstants.racesHorse8++;
             PlayerPrefs.SetInt("raceHourse8", GameConstants.racesHorse8);
         }
-        else if (stats[selectedBusNum] == 8) {
+        else if (stats[selectedHorseNum] == 8) {
             GameConstants.racesHorse9++;
             PlayerPrefs.SetInt("raceHourse9", GameConstants.racesHorse9);
         }
-        else if (stats[selectedBusNum] == 9) {
+        else if (stats[selectedHorseNum] == 9) {
             GameConstants.racesHorse10++;
             PlayerPrefs.SetInt("raceHourse10", GameConstants.racesHorse10);
         }
@@ -1080,7 +1080,7 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 	//If purchased all packages
 	public void PurchaseSuccessful(string Id)
 	{
-		horsesData[selectedBusNum].SetActive(false);
+		horsesData[selectedHorseNum].SetActive(false);
 		for (int i = 0; i < horses.Length; i++)
 		{
 			PlayerPrefs.SetInt("HorseBought" + i, 1);

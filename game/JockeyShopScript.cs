@@ -100,7 +100,7 @@ public class JockeyShopScript : MonoBehaviour, IGSSInAppPurchases
 
     public GameObject loading;
 
-    private int selectedBusNum;
+    private int selectedHorseNum;
     private int selectedClothNum;
     private int selectedHelmetNum;
 
@@ -131,7 +131,7 @@ public class JockeyShopScript : MonoBehaviour, IGSSInAppPurchases
 
         // Indices start at the first entry; the left arrows are hidden below because there is
         // nothing before index 0.
-        selectedBusNum = 0;
+        selectedHorseNum = 0;
         selectedHelmetNum = 0;
         selectedClothNum = 0;
 
@@ -771,7 +771,7 @@ public class JockeyShopScript : MonoBehaviour, IGSSInAppPurchases
 
     public void test()
     {
-        this.PurchaseSuccessful("Id");
+        PurchaseSuccessful("Id");
     }
 
     /// <summary>

@@ -49,7 +49,7 @@ public class LevelSelectionScript : MonoBehaviour
 			league2.SetActive (false);
 			league3.SetActive (false);
 			mainLeague.SetActive (false);
-			func ();
+			showLevels ();
 
 			if(PlayerPrefs.GetInt("TutorialGuide",0) == 0){
 				tutorialScriptHandler.levelTextAndSound ();
@@ -60,13 +60,13 @@ public class LevelSelectionScript : MonoBehaviour
 			league2.SetActive (true);
 			league3.SetActive (false);
 			mainLeague.SetActive (false);
-			func ();
+			showLevels ();
 		} else if (leagueNum == 3 && !(mainLeague.transform.GetChild (0).GetChild (2).GetChild (0).gameObject).activeInHierarchy) {
 			league1.SetActive (false);
 			league2.SetActive (false);
 			league3.SetActive (true);
 			mainLeague.SetActive (false);
-			func ();
+			showLevels ();
 		}
 	}
 
@@ -74,7 +74,7 @@ public class LevelSelectionScript : MonoBehaviour
 	/// Locks are cleared before the page is chosen and shown, so the visible cards already reflect
 	/// progress.
 	/// </summary>
-	void func()
+	void showLevels()
 	{
 		CheckUnlockedLevels ();
 		setLevelCards ();
@@ -273,7 +273,7 @@ public class LevelSelectionScript : MonoBehaviour
 	{
 		int leagueNum = PlayerPrefs.GetInt ("leagueNumber", 1);
 		CheckUnlockedLevels ();
-		this.audio.Play ();
+		audio.Play ();
 		// No clamp here; the hidden left arrow on page 1 is what stops this going below 1.
 		levelCards--;
 		showUnlockedLevel ();
@@ -285,7 +285,7 @@ public class LevelSelectionScript : MonoBehaviour
 	{
 		int leagueNum = PlayerPrefs.GetInt ("leagueNumber", 1);
 		CheckUnlockedLevels ();
-		this.audio.Play ();	
+		audio.Play ();	
 		// No clamp here; the hidden right arrow on page 5 is what stops this going above 5.
 		levelCards++;
 		showUnlockedLevel ();
@@ -344,12 +344,12 @@ public class LevelSelectionScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// che 0 goes to the stable. Any other value shows an ad and returns to the main menu.
+	/// destination 0 goes to the stable. Any other value shows an ad and returns to the main menu.
 	/// </summary>
-	public void BackButtonClick(int che)
+	public void BackButtonClick(int destination)
 	{
 		audio.Play ();
-		if (che == 0) {
+		if (destination == 0) {
 			PlayerPrefs.SetString("Scene", "HorseStable");
 			loadingMM.SetActive(true);
 			Application.LoadLevel("HorseStable");
@@ -368,9 +368,8 @@ public class LevelSelectionScript : MonoBehaviour
 		int HorseNum = PlayerPrefs.GetInt ("Horse", 1);
 		string racesremaining = "raceHourse" + HorseNum;
 		print (racesremaining);
-		int races = 0;
 		// If the horse's race count was never saved, it reads as 1, so the race is allowed.
-		races = PlayerPrefs.GetInt (racesremaining, 1);
+		int races = PlayerPrefs.GetInt (racesremaining, 1);
 		print (races);
 		if (races > 0 && HorseNum!=0) {
 			

@@ -41,8 +41,7 @@ public class Music : MonoBehaviour
         if(!muted)
         {
             // Pauses every AudioSource in the scene, not only this game's effects.
-            AudioSource[] arr; 
-            arr = FindObjectsOfType<AudioSource>();
+            AudioSource[] arr = FindObjectsOfType<AudioSource>();
             for(int i = 0; i < arr.Length; i++)
             {
                 arr[i].Pause();
@@ -55,8 +54,7 @@ public class Music : MonoBehaviour
         bool muted = PlayerPrefsX.GetBool("music");
         if(!muted)
         {
-            AudioSource[] arr;
-            arr = FindObjectsOfType<AudioSource>();
+            AudioSource[] arr = FindObjectsOfType<AudioSource>();
             for (int i = 0; i < arr.Length; i++)
             {
                 // Resumes only what Pause stopped, from where it stopped; silent sources stay silent.

@@ -11,8 +11,7 @@ public class PlayersPositionHandler : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	   for(int i=0;i<PlayersLocals.Length;i++){
-		Positioner p = (Positioner)PlayersLocals[i];
-		 CalculatePosition(p);
+		 CalculatePosition(PlayersLocals[i]);
 	}
 		
 	}
@@ -26,7 +25,7 @@ public class PlayersPositionHandler : MonoBehaviour {
 		selected.Position = 0;
 		selected.OpponentsAheadMe = 0;
 		for(int i = 0; i < PlayersLocals.Length; ++i) {
-			Positioner p = (Positioner)PlayersLocals[i];
+			Positioner p = PlayersLocals[i];
 			if (selected != p) {
 				if(selected.lapNumnber < p.lapNumnber){
 					selected.OpponentsAheadMe++;

@@ -73,12 +73,9 @@ public class Positioner : MonoBehaviour {
 			waypoints = pathContainer.waypoints;
 		}
 
-		int num = lapNumnber;
-
-
 		if(laps != null)
 		{
-			laps.text = "Lap " + num.ToString();
+			laps.text = "Lap " + lapNumnber.ToString();
 
 		}
 
@@ -140,7 +137,7 @@ public class Positioner : MonoBehaviour {
 				}
                 // Race length by scene: scene1-10 end after lap 1, scene11-20 after lap 2,
                 // scene21-30 after lap 3. This check uses the tag, not the name.
-                if (lNum == 1 && this.gameObject.tag.Equals("Player"))
+                if (lNum == 1 && gameObject.tag.Equals("Player"))
                 {
                     if (sceneName == "scene1" || sceneName == "scene2" || sceneName == "scene3" || sceneName == "scene4" || sceneName == "scene5" || sceneName == "scene6" || sceneName == "scene7" || sceneName == "scene8" || sceneName == "scene9" || sceneName == "scene10")
                     {
@@ -152,7 +149,7 @@ public class Positioner : MonoBehaviour {
                     }
 
                 }
-                if (lNum == 2 && this.gameObject.tag.Equals("Player"))
+                if (lNum == 2 && gameObject.tag.Equals("Player"))
                 {
                     if (sceneName == "scene11" || sceneName == "scene12" || sceneName == "scene13" || sceneName == "scene14" || sceneName == "scene15" || sceneName == "scene16" || sceneName == "scene17" || sceneName == "scene18" || sceneName == "scene19" || sceneName == "scene20")
                     {
@@ -164,7 +161,7 @@ public class Positioner : MonoBehaviour {
                     }
 
                 }
-                if (lNum == 3 && this.gameObject.tag.Equals("Player"))
+                if (lNum == 3 && gameObject.tag.Equals("Player"))
                 {
                     if (sceneName == "scene21" || sceneName == "scene22" || sceneName == "scene23" || sceneName == "scene24" || sceneName == "scene25" || sceneName == "scene26" || sceneName == "scene27" || sceneName == "scene28" || sceneName == "scene29" || sceneName == "scene30")
                     {
@@ -182,7 +179,7 @@ public class Positioner : MonoBehaviour {
 
                 // The finish point appears one lap before the end: after lap 1 for scene11-20,
                 // after lap 2 for scene21-30.
-                if (lNum == 1 && this.gameObject.tag.Equals("Player"))
+                if (lNum == 1 && gameObject.tag.Equals("Player"))
                 {
 
                     if (sceneName == "scene11" || sceneName == "scene12" || sceneName == "scene13" || sceneName == "scene14" || sceneName == "scene15" || sceneName == "scene16" || sceneName == "scene17" || sceneName == "scene18" || sceneName == "scene19" || sceneName == "scene20")
@@ -192,7 +189,7 @@ public class Positioner : MonoBehaviour {
                     }
 
                 }
-                if (lNum == 2 && this.gameObject.tag.Equals("Player"))
+                if (lNum == 2 && gameObject.tag.Equals("Player"))
                 {
 
                     if (sceneName == "scene21" || sceneName == "scene22" || sceneName == "scene23" || sceneName == "scene24" || sceneName == "scene25" || sceneName == "scene26" || sceneName == "scene27" || sceneName == "scene28" || sceneName == "scene29" || sceneName == "scene30")
@@ -258,10 +255,10 @@ public class Positioner : MonoBehaviour {
 
             PlayerPrefs.SetInt("stopSound", 1);
 
-            bool tempmusic = PlayerPrefsX.GetBool("music");
+            bool muted = PlayerPrefsX.GetBool("music");
 
             // Music plays only when the "music" flag is false.
-            if (!tempmusic)
+            if (!muted)
             {
                 if (Position < 4)
                 {

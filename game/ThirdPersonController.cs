@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// This guarantees the CharacterController that the GetComponent casts in Update and moveController
+/// This guarantees the CharacterController that the GetComponent calls in Update and moveController
 /// rely on.
 /// </summary>
 [RequireComponent(typeof(CharacterController))]
@@ -276,7 +276,7 @@ public class ThirdPersonController : MonoBehaviour
 	{
 		for (int i =0 ; i<opponentsArray.Length ; i++)
 		{
-			GameObject obj = opponentsArray[i] as GameObject;
+			GameObject obj = opponentsArray[i];
 			obj.rigidbody.isKinematic = false;
 			obj.animation.Play();
 
@@ -728,38 +728,38 @@ public class ThirdPersonController : MonoBehaviour
 	public virtual void setFinalCoins()
 	{
 		int previousCoinsValue = PlayerPrefs.GetInt("MyTotalCoins", 0);
-		int totalZeros;
+		int coinsWon;
 		// This switches on the displayed text, so setFinalPosition must run first. Any unmatched
 		// text falls to the default reward.
 		switch(FinalPosition.text)
 		{
 			case "1st":
-				totalZeros = PlayerPrefs.GetInt("TotalCalculation") + 500;
+				coinsWon = PlayerPrefs.GetInt("TotalCalculation") + 500;
 				PlayerPrefs.SetInt("Stars", 3);
 				break;
 			
 			case "2nd":
-				totalZeros = PlayerPrefs.GetInt("TotalCalculation") + 400;
+				coinsWon = PlayerPrefs.GetInt("TotalCalculation") + 400;
 				PlayerPrefs.SetInt("Stars", 2);
 				break;
 			
 			case "3rd":
-				totalZeros = PlayerPrefs.GetInt("TotalCalculation") + 300;
+				coinsWon = PlayerPrefs.GetInt("TotalCalculation") + 300;
 				PlayerPrefs.SetInt("Stars", 1);
 				break;
 			
 			default:
-				totalZeros = PlayerPrefs.GetInt("TotalCalculation") + 250;
+				coinsWon = PlayerPrefs.GetInt("TotalCalculation") + 250;
 				PlayerPrefs.SetInt("Stars", 0);
 				break;
 		}
-		int newCoins = previousCoinsValue + totalZeros;
+		int newCoins = previousCoinsValue + coinsWon;
 		
 		// The total is saved before the counting animation starts, so leaving the screen early
 		// does not lose coins.
 		PlayerPrefs.SetInt("MyTotalCoins", newCoins);
 
-		countOfCoins = totalZeros;
+		countOfCoins = coinsWon;
 		currentOfCoins = 0;
 		coinAnimation();
 	}
@@ -860,8 +860,8 @@ public class ThirdPersonController : MonoBehaviour
 	/// </summary>
 	public virtual string ToHoursMinutesSeconds(float seconds) {
 		float Seconds = seconds % 60 ;
-		int lastSec = (int)(seconds / 60);
-		return ToDualDigit(lastSec) + ":" +  ToDualDigit((int)Seconds);
+		int minutes = (int)(seconds / 60);
+		return ToDualDigit(minutes) + ":" +  ToDualDigit((int)Seconds);
 
 	}
 
@@ -1039,7 +1039,7 @@ public class ThirdPersonController : MonoBehaviour
 			movement *= Time.deltaTime;
 			
 			// Move the controller
-			CharacterController controller = (CharacterController)GetComponent (typeof(CharacterController));
+			CharacterController controller = GetComponent<CharacterController>();
 			collisionFlags = controller.Move (movement);
 		
 		// ANIMATION sector
@@ -1328,7 +1328,7 @@ public class ThirdPersonController : MonoBehaviour
 			if (jumping)
 				lockCameraTimer = 0.0f;	
 			
-			CharacterController controller = (CharacterController)GetComponent (typeof(CharacterController));
+			CharacterController controller = GetComponent<CharacterController>();
 			// In-air steering accumulates into inAirVelocity, which is cleared on the next
 			// grounded frame.
 			if (controller.velocity.sqrMagnitude > 0.1f)
@@ -1349,9 +1349,8 @@ public class ThirdPersonController : MonoBehaviour
 		if (mySpeedBarScale > 0)
 		{
 			mySpeedBarScale -= 0.1f;
-			float scale = mySpeedBarScale;
 			Vector3 barScale = speedBar.transform.localScale;
-			barScale.x = scale;
+			barScale.x = mySpeedBarScale;
 			speedBar.transform.localScale = barScale;
 		}
 		runSpeed = mySpeed;

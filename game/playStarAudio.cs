@@ -17,7 +17,7 @@ public class playStarAudio : MonoBehaviour {
 		// Plays once per call up to the saved "Stars" count; later calls are silent but still
 		// counted.
 		if(numPlay<PlayerPrefs.GetInt("Stars"))
-		this.audio.Play ();
+		audio.Play ();
 		numPlay ++;
 	}
 }

@@ -56,8 +56,7 @@ public class rotateCoin : MonoBehaviour
 				counter = PlayerPrefs.GetInt("CoinsCount",0);
 				counter++;
 				PlayerPrefs.SetInt("CoinsCount",counter);				
-				string scene;
-				scene = PlayerPrefs.GetString("Scene");
+				string scene = PlayerPrefs.GetString("Scene");
 				// Every scene name, including an unknown or missing one, stores counter times
 				// five, e.g. 12 coins gives 60.
 				switch(scene)

@@ -241,10 +241,10 @@ public class tutorialScript : MonoBehaviour {
 
 		CancelInvoke("BuyHorseButtonCode");
 		CancelInvoke("clickBuyHorseButton");
-		CancelInvoke("Go");
+		CancelInvoke("clickBuyClothButton");
 		CancelInvoke("enableJockeyText");
 		CancelInvoke("enableJockeyButton");
-		CancelInvoke("DoIt");
+		CancelInvoke("clickBuyHelmetButton");
 		CancelInvoke("clickShopButton");
 	}
 
@@ -352,8 +352,7 @@ public class tutorialScript : MonoBehaviour {
 	public void changeTutorialGuiderPos(){
 		upgradeButtonSheet.SetActive(true);
 
-		Vector3 pos;
-		pos = tutorialGuider.GetComponent<RectTransform>().anchoredPosition3D;
+		Vector3 pos = tutorialGuider.GetComponent<RectTransform>().anchoredPosition3D;
 		tutorialGuider.GetComponent<RectTransform>().anchoredPosition = new Vector3(-165f,pos.y,pos.z);
 
 		pos = updateStatsDialogue.GetComponent<RectTransform>().anchoredPosition3D;
@@ -364,8 +363,7 @@ public class tutorialScript : MonoBehaviour {
 	}
 
 	public void changeTutorialGuiderPos2(){
-		Vector3 pos;
-		pos = tutorialGuider.GetComponent<RectTransform>().anchoredPosition3D;
+		Vector3 pos = tutorialGuider.GetComponent<RectTransform>().anchoredPosition3D;
 		tutorialGuider.GetComponent<RectTransform>().anchoredPosition = new Vector3(pos.x,118,pos.z);
 	}
 
@@ -424,8 +422,7 @@ public class tutorialScript : MonoBehaviour {
 
 	public void hideBuyClothButton(){
 		// Changes the tutorial button position to update for the instructional guide of the game
-		Vector3 pos;
-		pos = tutorialGuider.GetComponent<RectTransform>().anchoredPosition3D;
+		Vector3 pos = tutorialGuider.GetComponent<RectTransform>().anchoredPosition3D;
 		tutorialGuider.GetComponent<RectTransform>().anchoredPosition = new Vector3(257f,pos.y,pos.z);
 
 		buyClothButtonSheet.SetActive (true);
@@ -435,11 +432,11 @@ public class tutorialScript : MonoBehaviour {
 	public void buyClothText(){
 		shopButtonSheet.SetActive(true);
 		playSoundAndDisplayText(pressBuyClothesButtonSound,"Press The Buy Button To Purchase These Clothes !");
-		Invoke("Go", 3f);
+		Invoke("clickBuyClothButton", 3f);
 	}
 
 	// Horse Shop
-	private void Go(){
+	private void clickBuyClothButton(){
 		buyClothButtonSheet.SetActive(false);
 		clothesBuyButton.GetComponent<Animation>().Play("AnimateStableButton");
 	}
@@ -448,11 +445,11 @@ public class tutorialScript : MonoBehaviour {
 	public void buyHelmetText(){
 		shouldGo = true;
 		playSoundAndDisplayText(pressBuyHelmetButtonSound,"Press The Buy Button To Purchase This Helmet !");
-		Invoke("DoIt", 3f);
+		Invoke("clickBuyHelmetButton", 3f);
 	}
 
 	// Horse Shop
-	private void DoIt(){
+	private void clickBuyHelmetButton(){
 		helmetBuyButton.GetComponent<Animation>().Play("AnimateStableButton");
 		buyHelmetButtonSheet.SetActive(false);
 	}
