@@ -1086,10 +1086,10 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 			PlayerPrefs.SetInt("HorseBought" + i, 1);
 		}
 
-        for (int i = 0; i < horsesData.Count; i--, i++)
+        while (horsesData.Count > 0)
 		{
-			horsesData.RemoveAt(i);
-			costData.RemoveAt(i);
+			horsesData.RemoveAt(0);
+			costData.RemoveAt(0);
 		}
         leftButton.GetComponent<Image>().enabled = false;
         rightButton.GetComponent<Image>().enabled = false;

@@ -793,17 +793,15 @@ public class JockeyShopScript : MonoBehaviour, IGSSInAppPurchases
             PlayerPrefs.SetInt("ClothBought" + i, 1);
         }
 
-        // i-- then i++ leaves i at 0 every pass, so this removes the first entry until the list is
-        // empty.
-        for (int i = 0; i < helmetData.Count; i--, i++)
+        while (helmetData.Count > 0)
         {
-            helmetData.RemoveAt(i);
-            statsHelmets.RemoveAt(i);
+            helmetData.RemoveAt(0);
+            statsHelmets.RemoveAt(0);
         }
-        for (int i = 0; i < clothesData.Count; i--, i++)
+        while (clothesData.Count > 0)
         {
-            clothesData.RemoveAt(i);
-            statsClothes.RemoveAt(i);
+            clothesData.RemoveAt(0);
+            statsClothes.RemoveAt(0);
         }
 
         helmet.mainTexture = none.mainTexture;
