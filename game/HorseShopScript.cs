@@ -573,12 +573,12 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
 	} //showStats
 
     //Go back to the respective screen when clicked go back
-	public void BackButtonClicked(int num){
+	public void BackButtonClicked(int destination){
         audio.Play();
-        if (num == 0){
+        if (destination == 0){
             PlayerPrefs.SetString("Scene", "HorseShop"); 
         }
-        else if (num == 1){
+        else if (destination == 1){
             PlayerPrefs.SetString("Scene", "HorseStable"); 
             PlayerPrefs.SetInt("TutorialGuideStable", 1);
         }
@@ -594,12 +594,12 @@ public class HorseShopScript : MonoBehaviour, IGSSInAppPurchases
         audio.Play();
         print("Horse Selected: " + stats[selectedHorseNum]);
         PlayerPrefs.SetInt("Horse", (stats[selectedHorseNum] + 1));
-        int num = stats[selectedHorseNum] + 1;
-        string key = "raceHourse" + num;
+        int horseNum = stats[selectedHorseNum] + 1;
+        string key = "raceHourse" + horseNum;
         print(key);
-        num = PlayerPrefs.GetInt(key, 2);
-        print("player pref " + num);
-        if (num > 0)
+        int races = PlayerPrefs.GetInt(key, 2);
+        print("player pref " + races);
+        if (races > 0)
         {
             print("yes it is worrking ");
             PlayerPrefs.SetString("Scene", "LevelSelection");

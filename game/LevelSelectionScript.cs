@@ -365,13 +365,13 @@ public class LevelSelectionScript : MonoBehaviour
 	{
 		print ("Level#" + levelNum + " " + totalUnlockedLevels);
 		audio.Play();
-		int HorseNum = PlayerPrefs.GetInt ("Horse", 1);
-		string racesremaining = "raceHourse" + HorseNum;
+		int horseNum = PlayerPrefs.GetInt ("Horse", 1);
+		string racesremaining = "raceHourse" + horseNum;
 		print (racesremaining);
 		// If the horse's race count was never saved, it reads as 1, so the race is allowed.
 		int races = PlayerPrefs.GetInt (racesremaining, 1);
 		print (races);
-		if (races > 0 && HorseNum!=0) {
+		if (races > 0 && horseNum!=0) {
 			
 			print ("can have this racing ");
 			

@@ -5,7 +5,7 @@ public class runAnimation : MonoBehaviour {
 	public UnityEngine.UI.Image fillImage;
 	
 	private float speed = 5f;
-	private bool goGoGo = true;
+	private bool canSwitch = true;
 	private AsyncOperation async;
 	// Use this for initialization
 	void Start () {
@@ -26,10 +26,10 @@ public class runAnimation : MonoBehaviour {
 	void fillIt()
 	{
 		fillImage.fillAmount = fillImage.fillAmount + (Time.deltaTime * speed);
-		if (fillImage.fillAmount > .38f && goGoGo)
+		if (fillImage.fillAmount > .38f && canSwitch)
 		{
 			// fillIt keeps repeating, so this flag makes sure the load starts only once.
-			goGoGo = false;
+			canSwitch = false;
 			switchLevel ();
 		}
 	}
@@ -37,10 +37,10 @@ public class runAnimation : MonoBehaviour {
 	void switchLevel()
 	{
 		print ("switchLevel");
-		StartCoroutine (myFunc ());
+		StartCoroutine (loadScene ());
 	}
 
-	IEnumerator myFunc ()
+	IEnumerator loadScene ()
 	{
 		async = Application.LoadLevelAsync (PlayerPrefs.GetString ("Scene"));
 		// Activation is held so the new scene appears only after the wait (5 s from
